@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Starts an endless linear ping-pong scale on each listed object.
+/// </summary>
+public class ScaleAnimate : MonoBehaviour {
+
+    
+    public GameObject[] o;
+
+    public float percentageScaleX = 0.1f;
+    public float percentageScaleY = 0.1f;
+    public float speed = 0.2f;
+
+	// Use this for initialization
+	void Start () {
+        for (int i = 0; i < o.Length; i++)
+        {
+            // ScaleAdd adds these values to the current scale rather than treating them as
+            // percentages.
+            iTween.ScaleAdd(o[i], iTween.Hash("x", percentageScaleX, "y", percentageScaleY, "looptype", iTween.LoopType.pingPong, "easetype", iTween.EaseType.linear, "speed", speed));
+        }
+    }
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
