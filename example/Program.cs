@@ -111,7 +111,7 @@ public static class Program
             {
                 Text text => "text \"" + text.text + "\"",
                 Image image => "sprite " + image.sprite?.name + ", alpha " + image.color.a.ToString("0.###", CultureInfo.InvariantCulture),
-                AudioSource source => "playing " + source.isPlaying + ", loop " + source.loop,
+                AudioSource source => "playing " + source.isPlaying + ", loop " + source.loop + ", listener paused " + AudioListener.pause,
                 Rigidbody body => "kinematic " + body.isKinematic + ", velocity " + body.velocity,
                 Camera camera => "far clip " + camera.farClipPlane,
                 CameraFollow follow => "following " + follow.playerCar?.name + ", distance " + follow.distance + ", height " + follow.height,

@@ -162,6 +162,7 @@ public class LevelLogic : MonoBehaviour {
             // Enables whichever MonoBehaviour GetComponent returns first on the passenger.
             walkPassenger.GetComponent<MonoBehaviour>().enabled =true;
             walkPassenger.GetComponent<Animation>().Play("walk");
+            walkPassenger.GetComponent<PassengerMovement>().SetCanWalkStatus(true);
             yield return new WaitForSeconds(0.5f);
         }
         yield return new WaitForSeconds(wait);

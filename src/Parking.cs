@@ -184,7 +184,8 @@ public class Parking : MonoBehaviour {
     {
 
         yield return new WaitForSeconds(2f);
-        isParked = true;
+        // Only while level 6 is still played: a wait that ends after the win parks nothing.
+        isParked = Singleton<GameManager>.Instance.currentGameLevel == 6;
         playerOnTriggerStayStatus = true;
 
     }

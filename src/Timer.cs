@@ -154,6 +154,7 @@ public class Timer : MonoBehaviour {
         if (Singleton<GameManager>.Instance.rewardedVideoStatus)
         {
             Singleton<GameManager>.Instance.rewardedVideoStatus = false;
+            AddTime();
         }
     }
 

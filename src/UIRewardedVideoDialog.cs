@@ -50,7 +50,7 @@ public class UIRewardedVideoDialog : UIElement
     {
         Time.timeScale = 1;
         UIManager.Instance.HideAllUIElement();
-        UIManager.Instance.HideUIElement(UIElementName.mainMenu);
+        UIManager.Instance.ShowUIElement(UIElementName.mainMenu);
     }
 
     void OnRewardedVideoBtn()
