@@ -5,8 +5,12 @@ public class MainMenu : MonoBehaviour {
     
     void Start()
     {
-        // Resets the time scale, since dialogs that pause gameplay set it to zero.
-        Time.timeScale = 1f;
+        // Resets the time scale, since dialogs that pause gameplay set it to zero. A level's load
+        // keeps the scale its info dialog and prompts have just set.
+        if (Singleton<GameManager>.Instance.gameStatus != GAME_STATUS.LEVEL_PLAY)
+        {
+            Time.timeScale = 1f;
+        }
         if (Singleton<GameManager>.Instance.gameStatus == GAME_STATUS.INIT)
         {
             Singleton<UIManager>.Instance.ShowUIElement(UIElementName.mainMenu);

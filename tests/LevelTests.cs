@@ -10,7 +10,7 @@ public class LevelTests
         string[] start = StartLevel(2, false);
         int k = start.Length;
         string[] o = new GameRun(initialPrefs: "trackcounter=6").Play(Then(start, "look Level1", "look Level2", "look BusPlayer", "look MainCamera", "look MiniMap",
-            "look LevelDescription", "wait 2", "look TimerText", "look GamePlaySound", "look Ads", "click LevelInfoOkBtn", "look RCCCanvas", "look MiniMap", "wait 3", "look TimerText"));
+            "look LevelDescription", "wait 2", "look TimerText", "look RemainingTimeText", "look GamePlaySound", "look Ads", "click LevelInfoOkBtn", "look RCCCanvas", "look MiniMap", "wait 3", "look TimerText"));
         Assert.Equal("screens: gamePlayScreen, levelInfoDialog", Screens(o[k]));
         Assert.Contains("Level1: inactive", o[k + 1]);
         Assert.Contains("Level2: active", o[k + 2]);
@@ -19,12 +19,13 @@ public class LevelTests
         Assert.Contains("target BusPlayer", o[k + 5]);
         Assert.Contains("sprite LevelInfo2", o[k + 6]);
         Assert.Contains("\"07 : 10 : 00\"", o[k + 8]);
-        Assert.Contains("playing True", o[k + 9]);
-        Assert.Contains("banner False", o[k + 10]);
-        Assert.Equal("screens: gamePlayScreen", Screens(o[k + 11]));
-        Assert.Contains("RCCCanvas: active", o[k + 12]);
-        Assert.Contains("MiniMap: active", o[k + 13]);
-        Assert.Contains("\"07 : 10 : 02\"", o[k + 15]);
+        Assert.Contains("\"03 : 00\"", o[k + 9]);
+        Assert.Contains("playing True", o[k + 10]);
+        Assert.Contains("banner False", o[k + 11]);
+        Assert.Equal("screens: gamePlayScreen", Screens(o[k + 12]));
+        Assert.Contains("RCCCanvas: active", o[k + 13]);
+        Assert.Contains("MiniMap: active", o[k + 14]);
+        Assert.Contains("\"07 : 10 : 02\"", o[k + 16]);
     }
 
     [Fact]
