@@ -7,12 +7,13 @@ public class MenuTests
     [Fact]
     public void LaunchShowsTheTapScreenThenTheMenuWithItsMusicAndAd()
     {
-        string[] o = new GameRun().Play("click TapBtn", "look MainMenuSound", "look RestoreBtnBG");
+        string[] o = new GameRun().Play("click TapBtn", "look MainMenuSound", "look RestoreBtnBG", "look Ads");
         Assert.Equal("screens: mainMenuTap", Screens(o[0]));
         Assert.Equal("screens: mainMenu", Screens(o[1]));
         Assert.Contains("[ad] placement 0", o[1]);
         Assert.Contains("playing True", o[2]);
         Assert.Contains("RestoreBtnBG: inactive", o[3]);
+        Assert.Contains("hide ads False, banner False", o[4]);
     }
 
     [Fact]
