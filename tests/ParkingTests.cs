@@ -32,13 +32,14 @@ public class ParkingTests
     {
         string[] start = StartLevel(6);
         int k = start.Length;
-        string[] o = new GameRun(initialPrefs: "trackcounter=6").Play(Then(start, "move AirPlanePlayer 0 0 50", "wait 1.5", "wait 2", "look NextBtnHolder", "click WinReplayBtn", "wait 0.1",
-            "look LevelDescription"));
-        Assert.Equal("screens: gamePlayScreen", Screens(o[k + 2]));
-        Assert.Single(System.Text.RegularExpressions.Regex.Matches(o[k + 3], "placement 3"));
-        Assert.Equal("screens: gameWinDialog", Screens(o[k + 3]));
-        Assert.Contains("NextBtnHolder: inactive", o[k + 4]);
-        Assert.Contains("sprite LevelInfo6", o[k + 7]);
+        string[] o = new GameRun(initialPrefs: "trackcounter=6").Play(Then(start, "wait 15", "move AirPlanePlayer 0 0 50", "wait 1.5", "wait 2", "look NextBtnHolder", "click WinReplayBtn",
+            "wait 0.1", "look LevelDescription"));
+        Assert.Equal("screens: gamePlayScreen", Screens(o[k + 3]));
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(o[k + 4], "placement 3"));
+        Assert.DoesNotContain("[error]", o[k + 4]);
+        Assert.Equal("screens: gameWinDialog", Screens(o[k + 4]));
+        Assert.Contains("NextBtnHolder: inactive", o[k + 5]);
+        Assert.Contains("sprite LevelInfo6", o[k + 8]);
     }
 
     [Fact]
