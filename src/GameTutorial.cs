@@ -77,11 +77,11 @@ public class GameTutorial : MonoBehaviour {
         // Only the button whose name plus "Label" matches the current prompt reacts.
         if (buttonsLabel[labelCounter].gameObject.name == gameObject.name + "Label") {
             
+            ChangeButtonStateMethod(buttonsLabel[labelCounter], false);
             // Pause, Camera and LevelInfo hide their prompt without moving to the next one.
             if (gameObject.name != "PauseBtn" && gameObject.name != "CameraBtn" && gameObject.name != "LevelInfoBtn") {
                 labelCounter++;
             }
-            ChangeButtonStateMethod(buttonsLabel[labelCounter - 1], false);
             // There are five prompts in sequence. After the fifth, nothing new is shown and the
             // game stays at normal speed.
             if (labelCounter < 5 && gameObject.name != "PauseBtn" && gameObject.name != "CameraBtn" && gameObject.name != "LevelInfoBtn") {

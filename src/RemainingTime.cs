@@ -85,6 +85,11 @@ public class RemainingTime : MonoBehaviour {
         }
     }
 
+    // A deactivated object loses its pending tick, so the next Counter may start one.
+    void OnDisable() {
+        isCounterRunning = false;
+    }
+
     IEnumerator Counter(){
         if (!isCounterRunning) {
             isCounterRunning = true;

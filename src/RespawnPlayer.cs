@@ -31,6 +31,9 @@ public class RespawnPlayer : MonoBehaviour {
     /// </summary>
     void OnTriggerEnter(Collider other) {
         if (other.gameObject.CompareTag("Player")) {
+            if (watchVideoCoroutine != null) {
+                StopCoroutine(watchVideoCoroutine);
+            }
             watchVideoCoroutine = StartCoroutine(ShowWatchVideoDialog());
         }
     }

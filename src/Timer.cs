@@ -158,6 +158,11 @@ public class Timer : MonoBehaviour {
         }
     }
 
+    // A deactivated object loses its pending tick, so the next Counter may start one.
+    void OnDisable() {
+        isCounterRunning = false;
+    }
+
     /// <summary>
     /// Adds one second roughly every real second; the clock counts up, not down.
     /// </summary>

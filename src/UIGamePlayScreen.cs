@@ -32,8 +32,10 @@ public class UIGamePlayScreen : UIElement
     private bool isFirstTime;
     private bool signalStatus = false;
     private bool pressOneTime;
+    private bool signalPressed;
     private bool slowSpeedIndicatorStatus = false;
     private bool slowSpeedIndicatorOneTime = false;
+    private Coroutine slowSpeedIndicationCoroutine;
     private bool playerCurrentLocationStatus;
     private Quaternion currentRotation;
     private float value;
@@ -100,7 +102,7 @@ public class UIGamePlayScreen : UIElement
         if (!slowSpeedIndicatorOneTime && slowSpeedIndicatorStatus)
         {
             slowSpeedIndicatorOneTime = true;
-            StartCoroutine(SlowSpeedIndication());
+            slowSpeedIndicationCoroutine = StartCoroutine(SlowSpeedIndication());
         }
     }
 
@@ -277,11 +279,12 @@ public class UIGamePlayScreen : UIElement
 
 
     /// <summary>
-    /// Pressing is ignored while a blink cycle is running (pressOneTime), so cycles never overlap.
+    /// A press while a blink cycle is running (pressOneTime) starts none, so cycles never overlap;
+    /// the running cycle re-arms while the button is held.
     /// </summary>
     public void OnPointerDownSignal()
     {
-
+        signalPressed = true;
         if (!pressOneTime)
         {
             signalStatus = true;
@@ -291,6 +294,7 @@ public class UIGamePlayScreen : UIElement
 
     public void OnPointerUpSignal()
     {
+        signalPressed = false;
         signalStatus = false;
         StartCoroutine(SignalLightsMethod());
     }
@@ -322,9 +326,9 @@ public class UIGamePlayScreen : UIElement
                 signalLights[1].gameObject.SetActive(false);
                 yield return new WaitForSeconds(0.5f);
             }
-            // Re-arming signalStatus makes Update start the next cycle while the hazard loop is
-            // idle.
-            signalStatus = true;
+            // Re-arming signalStatus while the button is held makes Update start the next cycle
+            // while the hazard loop is idle.
+            signalStatus = signalPressed;
             pressOneTime = false;
         }
 
@@ -363,10 +367,8 @@ public class UIGamePlayScreen : UIElement
             signalLights[1].gameObject.SetActive(false);
 
             yield return new WaitForSeconds(1);
-            // Cleared before restarting so Update's one-shot guard does not block the next run.
-            slowSpeedIndicatorOneTime = false;
-           
-            StartCoroutine(SlowSpeedIndication());
+            // Update's one-shot guard stays set, so this restart is the only next run.
+            slowSpeedIndicationCoroutine = StartCoroutine(SlowSpeedIndication());
         }
         else
         {
@@ -392,7 +394,9 @@ public class UIGamePlayScreen : UIElement
         {
             slowSpeedIndicatorStatus = false;
             slowSpeedIndicatorOneTime = false;
-            StopCoroutine(SlowSpeedIndication());
+            StopCoroutine(slowSpeedIndicationCoroutine);
+            // A run with the status off turns the sprite and lights off at once.
+            StartCoroutine(SlowSpeedIndication());
         }
         
     }

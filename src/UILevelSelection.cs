@@ -49,8 +49,7 @@ public class UILevelSelection : UIElement
 
     void Start()
     {
-        // Start runs after the first OnEnable, which also requests this scene ad.
-        LevelSelectionADs();
+        // OnEnable requests this scene ad at every showing, the first included.
 
     }
 

@@ -11,7 +11,8 @@ public class ExtrasTests
         int k = start.Length;
         string[] o = new GameRun().Play(Then(start, "look ChangeControlBtnLabel", "look D_Arrow", "wait 0.2", "look D_Arrow", "click LevelInfoOkBtn", "click ChangeControlBtn",
             "wait 1.9", "look ChangeControlBtnLabel", "wait 0.2", "look ChangeControlBtnLabel", "look HazardBtnLabel", "click HazardBtn", "wait 2.1", "click SignalBtn", "wait 2.1",
-            "click LocationBtn", "wait 2.1", "click PauseBtn", "click ResumeBtn", "look PauseBtnLabel", "click PauseBtn", "click PauseReplayBtn", "wait 0.1",
+            "click LocationBtn", "wait 2.1", "look PauseBtnLabel", "click PauseBtn", "click ResumeBtn", "look PauseBtnLabel", "look LocationBtnLabel", "click PauseBtn",
+            "click PauseReplayBtn", "wait 0.1",
             "look ChangeControlBtnLabel", "look HazardBtnLabel"));
         Assert.Contains("ChangeControlBtnLabel: active", o[k + 1]);
         Assert.Contains("position (0, 3.3, 50)", o[k + 2]);
@@ -19,9 +20,11 @@ public class ExtrasTests
         Assert.Contains("ChangeControlBtnLabel: active", o[k + 8]);
         Assert.Contains("ChangeControlBtnLabel: inactive", o[k + 10]);
         Assert.Contains("HazardBtnLabel: active", o[k + 11]);
-        Assert.Contains("PauseBtnLabel: active", o[k + 20]);
-        Assert.Contains("ChangeControlBtnLabel: active", o[k + 24]);
-        Assert.Contains("HazardBtnLabel: inactive", o[k + 25]);
+        Assert.Contains("PauseBtnLabel: active", o[k + 18]);
+        Assert.Contains("PauseBtnLabel: inactive", o[k + 21]);
+        Assert.Contains("LocationBtnLabel: inactive", o[k + 22]);
+        Assert.Contains("ChangeControlBtnLabel: active", o[k + 26]);
+        Assert.Contains("HazardBtnLabel: inactive", o[k + 27]);
 
         start = StartLevel(2);
         o = new GameRun(initialPrefs: "trackcounter=2").Play(Then(start, "look ChangeControlBtnLabel"));

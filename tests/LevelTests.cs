@@ -62,7 +62,8 @@ public class LevelTests
         string[] o = new GameRun(initialPrefs: "trackcounter=2").Play(Then(start, "steer 0.5", "press SignalBtn", "release SignalBtn", "look RightSignalLight", "look LeftSignalLight",
             "wait 0.5", "look RightSignalLight", "steer -0.5", "wait 0.5", "look LeftSignalLight", "steer 0", "press SignalBtn", "release SignalBtn", "wait 1.1", "look LeftSignalLight",
             "look RightSignalLight", "click HazardBtn", "look RightSignalLight", "look LeftSignalLight", "look HazardBtn", "wait 1", "look LeftSignalLight", "click HazardBtn", "wait 2",
-            "look HazardBtn", "look RightSignalLight"));
+            "look HazardBtn", "look RightSignalLight", "steer 0.5", "press SignalBtn", "release SignalBtn", "wait 1.3", "look RightSignalLight", "click HazardBtn", "wait 150.2",
+            "look RightSignalLight", "wait 1", "look RightSignalLight"));
         Assert.Contains("RightSignalLight: active", o[k + 4]);
         Assert.Contains("LeftSignalLight: inactive", o[k + 5]);
         Assert.Contains("RightSignalLight: inactive", o[k + 7]);
@@ -75,6 +76,9 @@ public class LevelTests
         Assert.Contains("LeftSignalLight: inactive", o[k + 22]);
         Assert.Contains("sprite HazardOff", o[k + 25]);
         Assert.Contains("RightSignalLight: inactive", o[k + 26]);
+        Assert.Contains("RightSignalLight: inactive", o[k + 31]);
+        Assert.Contains("RightSignalLight: active", o[k + 34]);
+        Assert.Contains("RightSignalLight: inactive", o[k + 36]);
     }
 
     [Fact]
