@@ -284,6 +284,7 @@ public class UIGamePlayScreen : UIElement
     /// </summary>
     public void OnPointerDownSignal()
     {
+
         signalPressed = true;
         if (!pressOneTime)
         {
