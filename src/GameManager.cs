@@ -13,7 +13,7 @@ public class GameManager : Singleton<GameManager>
     public GameObject miniMapPlayerGameObject;
     public GameObject levelManagerObj;
     public GameObject vehicleControls;
-    public GameObject[] prisonerPoliceGameObject;
+    public GameObject[] passengerGameObjects;
     public GameObject rccCanvas;
     public bool rewardedVideoStatus;
     public bool fuelEmpty;

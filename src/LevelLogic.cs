@@ -35,7 +35,7 @@ public class LevelLogic : MonoBehaviour {
             Singleton<GameManager>.Instance.HideRCCCanvas();
             Singleton<UIManager>.Instance.ShowUIElement(UIElementName.gamePlayScreen);
             Singleton<UIManager>.Instance.ShowUIElement(UIElementName.levelInfoDialog);
-            Singleton<GameManager>.Instance.prisonerPoliceGameObject = GameObject.FindGameObjectsWithTag("Passenger");
+            Singleton<GameManager>.Instance.passengerGameObjects = GameObject.FindGameObjectsWithTag("Passenger");
         }
     }
 
@@ -158,7 +158,7 @@ public class LevelLogic : MonoBehaviour {
         AnimationCameraPosition();
         yield return new WaitForSeconds(2f);
         Timer.IsPaused = true;
-        foreach (GameObject walkPassenger in Singleton<GameManager>.Instance.prisonerPoliceGameObject) {
+        foreach (GameObject walkPassenger in Singleton<GameManager>.Instance.passengerGameObjects) {
             // Enables whichever MonoBehaviour GetComponent returns first on the passenger.
             walkPassenger.GetComponent<MonoBehaviour>().enabled =true;
             walkPassenger.GetComponent<Animation>().Play("walk");
