@@ -16,7 +16,7 @@ public class GameManager : Singleton<GameManager>
     public GameObject[] passengerGameObjects;
     public GameObject rccCanvas;
     public bool rewardedVideoStatus;
-    public bool fuelEmpty;
+    public bool timeOver;
     public bool enableSteeringVehicle;
 
     /// <summary>

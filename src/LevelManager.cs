@@ -33,10 +33,10 @@ public class LevelManager : MonoBehaviour {
 
     private void Update() {
         if (Singleton<GameManager>.Instance.gameStatus == GAME_STATUS.LEVEL_PLAY) {        
-        // fuelEmpty makes the fail dialog open only once. Time scale 0 freezes play until
+        // timeOver makes the fail dialog open only once. Time scale 0 freezes play until
         // RemainingTime.AddTime clears the flag and restores the scale.
-        if (Timer.TimeInSeconds >= Timer.endTime && !Singleton<GameManager>.Instance.fuelEmpty) {
-            Singleton<GameManager>.Instance.fuelEmpty = true;
+        if (Timer.TimeInSeconds >= Timer.endTime && !Singleton<GameManager>.Instance.timeOver) {
+            Singleton<GameManager>.Instance.timeOver = true;
             Singleton<GameManager>.Instance.HideRCCCanvas();
             Singleton<UIManager>.Instance.ShowUIElement(UIElementName.gameFailDialog);
             Singleton<UIManager>.Instance.HideUIElement(UIElementName.gamePlayScreen);

@@ -104,7 +104,7 @@ public class RemainingTime : MonoBehaviour {
         // Sets the time to 60 s rather than adding to it, then resumes play.
         TimeInSeconds = 60;
         Time.timeScale = 1;
-        Singleton<GameManager>.Instance.fuelEmpty = false;
+        Singleton<GameManager>.Instance.timeOver = false;
         Singleton<UIManager>.Instance.HideAllUIElement();
         Singleton<GameManager>.Instance.ShowRCCCanvas();
         Singleton<UIManager>.Instance.ShowUIElement(UIElementName.gamePlayScreen);

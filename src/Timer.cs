@@ -183,7 +183,7 @@ public class Timer : MonoBehaviour {
         // gameplay screen.
         TimeInSeconds = 60;
         Time.timeScale = 1f;
-        Singleton<GameManager>.Instance.fuelEmpty = false;
+        Singleton<GameManager>.Instance.timeOver = false;
         Singleton<UIManager>.Instance.HideAllUIElement();
         Singleton<GameManager>.Instance.ShowRCCCanvas();
         Singleton<UIManager>.Instance.ShowUIElement(UIElementName.gamePlayScreen);

@@ -99,7 +99,7 @@ public class UIGameFailDialog : UIElement
         ButtonClickSound();
         Time.timeScale = 1f;
         // Only sets this flag and resumes time; the dialog stays open here.
-        Singleton<GameManager>.Instance.fuelEmpty = true;
+        Singleton<GameManager>.Instance.timeOver = true;
     }
 
     void ButtonClickSound()
