@@ -7,7 +7,7 @@ public class UIBackParkAlertDialog : UIElement {
     private Button hideInfoDialogButton;    
     
     void Awake () {
-        ApplyAdListener();
+        ApplyButtonListeners();
     }
 	
 	void Start () {
@@ -36,7 +36,7 @@ public class UIBackParkAlertDialog : UIElement {
         RemainingTime.IsPaused = false;
     }
 
-    void ApplyAdListener()
+    void ApplyButtonListeners()
     {
         hideInfoDialogButton.onClick.AddListener(HideInfoDialog);
     }

@@ -13,7 +13,7 @@ public class UIExitGame : UIElement
     // Use this for initialization
     void Awake()
     {
-        ApplyAdListener();
+        ApplyButtonListeners();
     }
     void Start()
     {
@@ -28,16 +28,16 @@ public class UIExitGame : UIElement
 
     void OnDisable()
     {
-        RemoveAdListener();
+        RemoveButtonListeners();
     }
 
-    void ApplyAdListener()
+    void ApplyButtonListeners()
     {
         exitYesBtn.onClick.AddListener(OnExitYesMethod);
         exitNoBtn.onClick.AddListener(OnExitNoMethod);
     }
 
-    void RemoveAdListener()
+    void RemoveButtonListeners()
     {
 
     }

@@ -17,7 +17,7 @@ public class UIGameFailDialog : UIElement
 
     void Awake () 
     {
-        ApplyAdListener();        
+        ApplyButtonListeners();        
         
     }
 	
@@ -48,14 +48,14 @@ public class UIGameFailDialog : UIElement
         Singleton<GameManager>.Instance.EnableRCCSound(Singleton<GameManager>.Instance.playerGameObject);
     }
 
-    void ApplyAdListener()
+    void ApplyButtonListeners()
     {
         mainMenuBtn.onClick.AddListener(OnMainMenuBtn);
         replayBtn.onClick.AddListener(OnRePlayBtn);
         watchVideoBtn.onClick.AddListener(OnRewardedVideoBtn);        
     }
 
-    void RemoveAdListener()
+    void RemoveButtonListeners()
     {
     }
     

@@ -15,7 +15,7 @@ public class UIGamePauseDialog : UIElement
 	// Use this for initialization
     void Awake()
     {
-        ApplyAdListener();
+        ApplyButtonListeners();
         
     }
     void Start()
@@ -53,14 +53,14 @@ public class UIGamePauseDialog : UIElement
         }
     }
 
-   void ApplyAdListener()
+   void ApplyButtonListeners()
     {
         mainMenuBtn.onClick.AddListener(OnMainMenuBtn);
         resumeBtn.onClick.AddListener(OnResumeBtn);
         replayBtn.onClick.AddListener(OnRePlayBtn);
     }
 
-    void RemoveAdListener()
+    void RemoveButtonListeners()
     {
 
     }

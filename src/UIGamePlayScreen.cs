@@ -75,7 +75,7 @@ public class UIGamePlayScreen : UIElement
             GameManager.Instance.vehicleControls = gameObject;
             playerCurrentLocationStatus = false;
             cameraRotationEnable = true;
-            ApplyAdListener();
+            ApplyButtonListeners();
         }
 
         
@@ -154,7 +154,7 @@ public class UIGamePlayScreen : UIElement
 
     }
 
-    void ApplyAdListener()
+    void ApplyButtonListeners()
     {
         pauseBtn.onClick.AddListener(OnPauseBtn);
         cameraBtn.onClick.AddListener(OnCameraChangeBtn);
@@ -166,7 +166,7 @@ public class UIGamePlayScreen : UIElement
 
     }
 
-    void RemoveAdListener()
+    void RemoveButtonListeners()
     {
 
     }

@@ -14,7 +14,7 @@ public class UIGameWinDialog : UIElement
 	// Use this for initialization
     void Awake()
     {
-        ApplyAdListener();
+        ApplyButtonListeners();
     }
     void Start()
     {
@@ -59,14 +59,14 @@ public class UIGameWinDialog : UIElement
         GameManager.Instance.EnableRCCSound(GameManager.Instance.playerGameObject);
     }
 
-    void ApplyAdListener()
+    void ApplyButtonListeners()
     {
         mainMenuBtn.onClick.AddListener(OnMainMenuBtn);
         nextBtn.onClick.AddListener(OnNextBtn);
         replayBtn.onClick.AddListener(OnRePlayBtn);
     }
 
-    void RemoveAdListener()
+    void RemoveButtonListeners()
     {
 
     }

@@ -11,7 +11,7 @@ public class UIHelpScreen : UIElement
 
     void Awake()
     {
-        ApplyAdListener();
+        ApplyButtonListeners();
     }
     void Start()
     {
@@ -29,15 +29,15 @@ public class UIHelpScreen : UIElement
     /// </summary>
     void OnDisable()
     {
-        RemoveAdListener();
+        RemoveButtonListeners();
     }
 
-    void ApplyAdListener()
+    void ApplyButtonListeners()
     {
         hideHelpScreenBtn.onClick.AddListener(OnHideHelpScreenBtnMethod);
     }
 
-    void RemoveAdListener()
+    void RemoveButtonListeners()
     {
 
     }

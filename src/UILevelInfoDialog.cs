@@ -10,7 +10,7 @@ public class UILevelInfoDialog : UIElement
 	// Use this for initialization
     void Awake()
     {
-        ApplyAdListener();
+        ApplyButtonListeners();
     }
     void Start()
     {
@@ -34,7 +34,7 @@ public class UILevelInfoDialog : UIElement
         Timer.IsPaused = false;
     }
 
-    void ApplyAdListener()
+    void ApplyButtonListeners()
     {
         hideInfoDialogButton.onClick.AddListener(HideInfoDialog);
     }

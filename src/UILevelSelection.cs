@@ -151,7 +151,7 @@ public class UILevelSelection : UIElement
         playBtn.onClick.AddListener(PlayButtonMethod);
     }
 
-    public void RemoveAdListener()
+    public void RemoveButtonListeners()
     {
 
     }

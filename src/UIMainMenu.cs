@@ -34,7 +34,7 @@ public class UIMainMenu : UIElement
     {
         // Awake runs once per object, so enabling the menu again does not add a second set of
         // click handlers.
-        ApplyAdListener();
+        ApplyButtonListeners();
     }
 
     void Start()
@@ -99,7 +99,7 @@ public class UIMainMenu : UIElement
         adsGameObject.GetComponent<SceneAds>().SceneAdMethod((int)SCENE_STATUS.MAIN_MENU);
     }
 
-    private void ApplyAdListener()
+    private void ApplyButtonListeners()
     {
         playBtn.onClick.AddListener(OnPlayBtn);
         rateUsBtn.onClick.AddListener(OnRateUsBtn);
@@ -109,7 +109,7 @@ public class UIMainMenu : UIElement
         restoreBtn.onClick.AddListener(OnRestoreBtn);
     }
 
-    private void RemoveAdListener()
+    private void RemoveButtonListeners()
     {
     }
 

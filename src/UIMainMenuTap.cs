@@ -18,7 +18,7 @@ public class UIMainMenuTap : UIElement
     // Use this for initialization
     void Awake()
     {
-        ApplyAdListener();
+        ApplyButtonListeners();
     }
 
     void Start()
@@ -50,13 +50,13 @@ public class UIMainMenuTap : UIElement
     {
     }
 
-    private void ApplyAdListener()
+    private void ApplyButtonListeners()
     {
         // The listener is attached in Awake, so it is added once per object.
         playBtn.onClick.AddListener(OnPlayBtn);
     }
 
-    private void RemoveAdListener()
+    private void RemoveButtonListeners()
     {
     }
 

@@ -18,7 +18,7 @@ public class UIRateUs : UIElement
     // Use this for initialization
     void Awake()
     {
-        ApplyAdListener();
+        ApplyButtonListeners();
 
     }
 
@@ -35,16 +35,16 @@ public class UIRateUs : UIElement
 
     void OnDisable()
     {
-        RemoveAdListener();
+        RemoveButtonListeners();
     }
-    private void ApplyAdListener()
+    private void ApplyButtonListeners()
     {
         rateUsYesBtn.onClick.AddListener(OnRateUsYesMethod);
 
         rateUsLaterBtn.onClick.AddListener(OnRateUsLaterMethod);
         rateUsNoBtn.onClick.AddListener(OnRateUsNoMethod);
     }
-    private void RemoveAdListener()
+    private void RemoveButtonListeners()
     {
     }
 

@@ -13,7 +13,7 @@ public class UIRewardedVideoDialog : UIElement
 
     void Awake()
     {
-        ApplyAdListener();
+        ApplyButtonListeners();
     }
 
 	// Use this for initialization
@@ -39,7 +39,7 @@ public class UIRewardedVideoDialog : UIElement
         RemainingTime.IsPaused = false;
     }
 
-    void ApplyAdListener()
+    void ApplyButtonListeners()
     {
         mainMenuBtn.onClick.AddListener(OnMainMenuBtn);
         watchVideoBtn.onClick.AddListener(OnRewardedVideoBtn);

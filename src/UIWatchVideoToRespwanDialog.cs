@@ -14,7 +14,7 @@ public class UIWatchVideoToRespwanDialog : UIElement
     // Use this for initialization
     void Awake()
     {
-        ApplyAdListener();
+        ApplyButtonListeners();
     }
     void Start()
     {
@@ -41,7 +41,7 @@ public class UIWatchVideoToRespwanDialog : UIElement
         Timer.IsPaused = false;
     }
 
-    void ApplyAdListener()
+    void ApplyButtonListeners()
     {
         watchVideoBtn.onClick.AddListener(OnWatchVideoToRespwan);
         crossBtn.onClick.AddListener(OnCrossBtn);
