@@ -40,10 +40,10 @@ public class CheckParking : MonoBehaviour
         }
     }
 
-    IEnumerator playAnimation(int ttime)
+    IEnumerator playAnimation(int seconds)
     {
         unloadTruck.GetComponent<Animation>().Play("Take 001");
-        yield return new WaitForSeconds(ttime);
+        yield return new WaitForSeconds(seconds);
         unloadTruck.SetActive(false);
     }
 

@@ -38,7 +38,7 @@ public class UIGamePlayScreen : UIElement
     private Coroutine slowSpeedIndicationCoroutine;
     private bool playerCurrentLocationStatus;
     private Quaternion currentRotation;
-    private float value;
+    private float cameraAngle;
     /// <summary>
     /// Static, so its value outlives scene reloads.
     /// </summary>
@@ -84,7 +84,7 @@ public class UIGamePlayScreen : UIElement
     {
         signalStatus = false;
         // First camera press turns to 45 degrees, since the start rotation is the prefab's own.
-        value = 45;
+        cameraAngle = 45;
         if (GameManager.Instance.gameStatus == GAME_STATUS.LEVEL_PLAY)
         {
             changeControlBtn.GetComponent<Image>().sprite = controlsSprites[0];
@@ -180,14 +180,14 @@ public class UIGamePlayScreen : UIElement
         if (cameraRotationEnable)
         {
             ButtonClickSound();
-            // The exact compare works because value only changes in whole steps of 45.
-            if (value == 360)
+            // The exact compare works because cameraAngle only changes in whole steps of 45.
+            if (cameraAngle == 360)
             {
-                value = 0;
+                cameraAngle = 0;
             }
 
-            cameraFollowObj.transform.localRotation = Quaternion.Euler(0, value, 0);
-            value += 45;
+            cameraFollowObj.transform.localRotation = Quaternion.Euler(0, cameraAngle, 0);
+            cameraAngle += 45;
             
             
         }
