@@ -45,15 +45,13 @@ public class SoundManager : Singleton<SoundManager>
 
 	public void Play(SoundName n)
 	{
-		AudioSource sound = Sounds.Find (s => s.gameObject.GetComponent<SoundClass> ().name == n);
-		sound.Play ();
+		Sounds.Find (s => s.gameObject.GetComponent<SoundClass> ().name == n).Play ();
 
 	}
 
 	public void Play(SoundName n, ulong delayTime)
 	{
-		AudioSource sound = Sounds.Find (s => s.gameObject.GetComponent<SoundClass> ().name == n);
-		sound.Play (delayTime);
+		Sounds.Find (s => s.gameObject.GetComponent<SoundClass> ().name == n).Play (delayTime);
 		
 	}
 
@@ -83,8 +81,7 @@ public class SoundManager : Singleton<SoundManager>
     {
         foreach (SoundName sn in soundNames)
         {
-            AudioSource temp = Sounds.Find(s => s.gameObject.GetComponent<SoundClass>().name == sn);
-            temp.Play(delayTime);
+            Sounds.Find(s => s.gameObject.GetComponent<SoundClass>().name == sn).Play(delayTime);
         }
     }
 
@@ -102,15 +99,13 @@ public class SoundManager : Singleton<SoundManager>
 	{
 		foreach (SoundName sn in soundNames) 
 		{
-			AudioSource temp = Sounds.Find (s => s.gameObject.GetComponent<SoundClass> ().name == sn);
-			temp.Play ();
+			Sounds.Find (s => s.gameObject.GetComponent<SoundClass> ().name == sn).Play ();
 		}
 	}
 
 	public void Stop(SoundName n)
 	{
-		AudioSource sound = Sounds.Find (s => s.gameObject.GetComponent<SoundClass> ().name == n);
-		sound.Stop ();
+		Sounds.Find (s => s.gameObject.GetComponent<SoundClass> ().name == n).Stop ();
 	}
 
 	public void StopExcept(SoundName n)
@@ -158,10 +153,7 @@ public class SoundManager : Singleton<SoundManager>
 
 	public AudioSource GetSound(SoundName n)
 	{
-		AudioSource sound = Sounds.Find (s => s.gameObject.GetComponent<SoundClass> ().name == n);
-
-
-		return sound;
+		return Sounds.Find (s => s.gameObject.GetComponent<SoundClass> ().name == n);
 	}
 	
 }

@@ -64,8 +64,7 @@ public class Tutorial : MonoBehaviour {
      
 	public void HideLabel(LabelName lName)
     {
-		Label label = labelList.Find (l => l.LabelName == lName);
-		label.gameObject.SetActive (false);
+		labelList.Find (l => l.LabelName == lName).gameObject.SetActive (false);
 	}
 
     public void HideAll()

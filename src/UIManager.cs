@@ -34,14 +34,12 @@ public class UIManager : Singleton<UIManager>
 
         // Find returns null when no element has this name, so Show then throws. If two elements
         // share a name, only the first one is used.
-        UIElement temp = UIElementList.Find(id => id.UIName == UIElement);
-        temp.Show();
+        UIElementList.Find(id => id.UIName == UIElement).Show();
     }
     public void HideUIElement(UIElementName UIElement)
     {
 
-        UIElement temp = UIElementList.Find(id => id.UIName == UIElement);
-        temp.Hide();
+        UIElementList.Find(id => id.UIName == UIElement).Hide();
     }
 
     public void HideAllUIElement()
