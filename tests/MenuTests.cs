@@ -1,4 +1,4 @@
-// The menu jobs, driven through the example as a player does.
+// The menus, driven through the example as a player does.
 using Xunit;
 using static GameRun;
 

@@ -1,4 +1,4 @@
-// The jobs that need no scene, through the game's own classes on objects made with the engine
+// What needs no scene, through the game's own classes on objects made with the engine
 // stand-in.
 using System;
 using System.Collections.Generic;
